@@ -20,6 +20,24 @@ namespace Sonic_Invaders
         BackgroundGenerator bgGenerator;
         internal TextGenerator tgMainMenu;
 
+        internal Player pPlayer;
+        internal BulletGenerator genBullet;
+        internal EnemyGenerator egEnemies;
+        internal PowerUpGenerator puGenerator;
+        internal SheildGenerator sheildGen = new SheildGenerator();
+        internal ExplosionEngine eeExplosions;
+        internal BonusExplosionGenerator beGenerator;
+
+        /// <summary>
+        /// One row of the formation for each, level N starting one type later than level N - 1.
+        /// </summary>
+        static readonly string[] sEnemyTypes = { "Sonic", "Shadow", "Knuckles", "MetalKnuckles", "Flash", "Chronic", "DarkSonic", "SuperSonic", "DemonSonic", "DarkFormFlamingSonic" };
+
+        /// <summary>
+        /// Updates left on the Stage screen before the next formation comes in.
+        /// </summary>
+        int iStageCount = 0;
+
         /// <summary>
         /// The name as StringInputKeystate builds it, with its "|" cursor.
         /// </summary>
@@ -115,7 +133,136 @@ namespace Sonic_Invaders
                     break;
                 case "Name":
                     sName = StringInputKeystate.UpdateString(ksState, sName);
+                    if (PublicVars.sLocation == "Game")
+                        NewGame();
                     break;
+                case "Game":
+                    UpdateGame(ksState);
+                    break;
+                case "Stage":
+                    iStageCount--;
+                    if (iStageCount <= 0)
+                    {
+                        NewFormation();
+                        PublicVars.sLocation = "Game";
+                    }
+                    break;
+            }
+        }
+
+        internal void NewGame()
+        {
+            PublicVars.ResetGame();
+            pPlayer = new Player(Window);
+            genBullet = new BulletGenerator();
+            egEnemies = new EnemyGenerator();
+            puGenerator = new PowerUpGenerator();
+            eeExplosions = new ExplosionEngine();
+            beGenerator = new BonusExplosionGenerator(Window);
+
+            sheildGen.ClearAllSheilds();
+            for (int i = 0; i < 8; i++)
+                sheildGen.AddNewSheild(new Vector2(70 + i * 90, 330));
+
+            NewFormation();
+        }
+
+        /// <summary>
+        /// Five rows of ten enemies, below the lane at the top where Tails flies.
+        /// </summary>
+        void NewFormation()
+        {
+            for (int iRow = 0; iRow < 5; iRow++)
+                for (int iColumn = 0; iColumn < 10; iColumn++)
+                    egEnemies.AddEnemy(sEnemyTypes[(PublicVars.iLevel - 1 + iRow) % sEnemyTypes.Length], new Vector2(60 + iColumn * 45, 50 + iRow * 36), Window);
+        }
+
+        internal void UpdateGame(KeyboardState ksState)
+        {
+            if (ksState.IsKeyDown(Keys.Left))
+                pPlayer.MoveLeft();
+            if (ksState.IsKeyDown(Keys.Right))
+                pPlayer.MoveRight(Window);
+            if (ksState.IsKeyDown(Keys.Space))
+                Fire();
+            if (ksState.IsKeyDown(Keys.B) && pPlayer.bBonus)
+            {
+                PublicVars.bBonusExplosion = true;
+                beGenerator.NewBonusExplosion(60);
+                pPlayer.bBonus = false;
+            }
+
+            genBullet.Update(Window, egEnemies, eeExplosions, puGenerator, pPlayer, sheildGen);
+            egEnemies.Update(Window);
+            puGenerator.Move(Window);
+            puGenerator.Update(pPlayer, Window);
+            beGenerator.Update(eeExplosions, egEnemies, puGenerator, genBullet);
+            eeExplosions.Update();
+
+            if (PublicVars.bTimeStoped)
+            {
+                PublicVars.iTimeStopCount--;
+                if (PublicVars.iTimeStopCount <= 0)
+                    PublicVars.bTimeStoped = false;
+            }
+
+            if (PublicVars.bPlayerBlink)
+            {
+                PublicVars.iPlayerKilledCount--;
+                if (PublicVars.iPlayerKilledCount <= 0)
+                {
+                    PublicVars.bPlayerBlink = false;
+                    // The speed the ship starts with; LooseLife set it to 0.
+                    pPlayer.iPlayerSpeed = 4;
+                }
+            }
+
+            if (pPlayer.GetLives() <= 0)
+            {
+                PublicVars.sLocation = "Main";
+            }
+            else if (egEnemies.GetEnemyList().Count == 0)
+            {
+                PublicVars.iLevel++;
+                iStageCount = 120;
+                PublicVars.sLocation = "Stage";
+            }
+        }
+
+        /// <summary>
+        /// Shots leave from the middle of the ship, and a new one only once the newest player
+        /// bullet is gone or has climbed clear of the ship.
+        /// </summary>
+        void Fire()
+        {
+            Rectangle rLast = genBullet.GetLastPlayerBulletBounds();
+            if (!rLast.IsEmpty && rLast.Bottom >= pPlayer.vPosition.Y)
+                return;
+
+            float fMiddle = pPlayer.vPosition.X + pPlayer.vTileSize.X / 2;
+            float fY = pPlayer.vPosition.Y + pPlayer.vTileSize.Y / 2;
+
+            if (pPlayer.bMultiShot)
+            {
+                genBullet.AddBullet("Player", new Vector2(fMiddle - 15, fY));
+                genBullet.AddBullet("Player", new Vector2(fMiddle, fY));
+                genBullet.AddBullet("Player", new Vector2(fMiddle + 15, fY));
+                // Multi-shot lasts for 30 shots.
+                pPlayer.iMultishotCount++;
+                if (pPlayer.iMultishotCount >= 30)
+                {
+                    pPlayer.bMultiShot = false;
+                    pPlayer.iMultishotCount = 0;
+                }
+            }
+            else if (pPlayer.bDoubleShot)
+            {
+                genBullet.AddBullet("Player", new Vector2(fMiddle - 8, fY));
+                genBullet.AddBullet("Player", new Vector2(fMiddle + 8, fY));
+            }
+            else
+            {
+                genBullet.AddBullet("Player", new Vector2(fMiddle, fY));
             }
         }
 
@@ -146,6 +293,20 @@ namespace Sonic_Invaders
                     bgGenerator.Draw(spriteBatch, "Main");
                     DrawText("Type your name and press Enter:", new Vector2(200, 180));
                     DrawText(sName, new Vector2(200, 220));
+                    break;
+                case "Game":
+                    bgGenerator.Draw(spriteBatch, "Game");
+                    sheildGen.Draw(spriteBatch);
+                    egEnemies.Draw(spriteBatch);
+                    genBullet.Draw(spriteBatch);
+                    puGenerator.Draw(spriteBatch);
+                    pPlayer.Draw(spriteBatch);
+                    eeExplosions.Draw(spriteBatch);
+                    DrawText("Score: " + PublicVars.lScore + "   Lives: " + pPlayer.GetLives() + "   Level: " + PublicVars.iLevel, new Vector2(10, 456));
+                    break;
+                case "Stage":
+                    bgGenerator.Draw(spriteBatch, "Stage");
+                    DrawText("Stage " + PublicVars.iLevel, new Vector2(360, 220));
                     break;
             }
 

@@ -1,4 +1,4 @@
-using Sonic_Invaders;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 // One Game at a time: every test starts its own window.
@@ -16,6 +16,18 @@ namespace Sonic_Invaders.Tests
             PublicVars.sLocation = "Main";
             Game1 game = new Game1();
             game.RunOneFrame();
+            return game;
+        }
+
+        /// <summary>
+        /// A new Game1 with a name typed and Enter pressed, as a player starts a game.
+        /// </summary>
+        public static Game1 Play()
+        {
+            Game1 game = Start();
+            PublicVars.sLocation = "Name";
+            game.UpdateScreen(new KeyboardState(), new MouseState());
+            game.UpdateScreen(new KeyboardState(Keys.Enter), new MouseState());
             return game;
         }
     }
