@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -19,6 +20,8 @@ namespace Sonic_Invaders
 
         BackgroundGenerator bgGenerator;
         internal TextGenerator tgMainMenu;
+        TextGenerator tgHighScores;
+        internal HighScoreGenerator hsHighScores;
 
         internal Player pPlayer;
         internal BulletGenerator genBullet;
@@ -89,6 +92,12 @@ namespace Sonic_Invaders
             tgMainMenu.AddText(new Vector2(340, 200), "Start Game", sfFont);
             tgMainMenu.AddText(new Vector2(340, 240), "High Scores", sfFont);
             tgMainMenu.AddText(new Vector2(340, 280), "Exit", sfFont);
+
+            tgHighScores = new TextGenerator();
+            tgHighScores.AddText(new Vector2(370, 400), "Back", sfFont);
+
+            // The table is kept beside the game.
+            hsHighScores = new HighScoreGenerator(Path.Combine(AppContext.BaseDirectory, "HighScores.txt"));
         }
 
         protected override void Update(GameTime gameTime)
@@ -125,6 +134,9 @@ namespace Sonic_Invaders
                                 sName = "|";
                                 PublicVars.sLocation = "Name";
                                 break;
+                            case "High Scores":
+                                PublicVars.sLocation = "HighScores";
+                                break;
                             case "Exit":
                                 Exit();
                                 break;
@@ -138,6 +150,11 @@ namespace Sonic_Invaders
                     break;
                 case "Game":
                     UpdateGame(ksState);
+                    break;
+                case "HighScores":
+                    tgHighScores.Update(Window);
+                    if (bClick && GetSelectedText(tgHighScores) == "Back")
+                        PublicVars.sLocation = "Main";
                     break;
                 case "Stage":
                     iStageCount--;
@@ -219,7 +236,9 @@ namespace Sonic_Invaders
 
             if (pPlayer.GetLives() <= 0)
             {
-                PublicVars.sLocation = "Main";
+                // Game over: the name goes into the table without its cursor.
+                hsHighScores.AddScore(sName.TrimEnd('|'), PublicVars.lScore);
+                PublicVars.sLocation = "HighScores";
             }
             else if (egEnemies.GetEnemyList().Count == 0)
             {
@@ -303,6 +322,12 @@ namespace Sonic_Invaders
                     pPlayer.Draw(spriteBatch);
                     eeExplosions.Draw(spriteBatch);
                     DrawText("Score: " + PublicVars.lScore + "   Lives: " + pPlayer.GetLives() + "   Level: " + PublicVars.iLevel, new Vector2(10, 456));
+                    break;
+                case "HighScores":
+                    bgGenerator.Draw(spriteBatch, "Main");
+                    DrawText("High Scores", new Vector2(340, 20));
+                    hsHighScores.Draw(spriteBatch, sfFont);
+                    tgHighScores.Draw(spriteBatch);
                     break;
                 case "Stage":
                     bgGenerator.Draw(spriteBatch, "Stage");
