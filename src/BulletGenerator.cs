@@ -34,7 +34,7 @@ namespace Sonic_Invaders
                     }
                 }
 
-                for(int i = lBullet.Count-1; i > 0 && iReturn == null; i--)
+                for(int i = lBullet.Count-1; i >= 0 && iReturn == null; i--)
                 {
                     if (lBullet[i].sType == "Player")
                     {
@@ -165,7 +165,7 @@ namespace Sonic_Invaders
                             pPlayer.LooseLife();
                             pPlayer.vPosition.X = 370.5f;
                         }
-                        else { pPlayer.bSheild = false; }
+                        else { pPlayer.LooseSheild(); }
                         lBullet.RemoveAt(i);
                         i--;
                     }
@@ -187,9 +187,9 @@ namespace Sonic_Invaders
                 }
             }
 
-            for (int i = 0; i < lSheilds.Count-1; i++)
+            for (int i = 0; i < lSheilds.Count; i++)
             {
-                for (int j = 0; j < lEnemies.Count-1; j++)
+                for (int j = 0; j < lEnemies.Count; j++)
                 {
                     // An enemy touching a shield explodes and costs the shield a point.
                     if (PublicVars.IntersectPixels(lEnemies[j].GetBounding(), lSheilds[i].GetBounding()))
@@ -209,22 +209,16 @@ namespace Sonic_Invaders
                     {
                         if (lBullet[i].sType == "Enemy")
                         {
-                            // A player bullet that meets an enemy bullet is removed, and an enemy
-                            // bullet is removed along with it.
+                            // A player bullet that meets an enemy bullet is removed along with it.
+                            // The enemy bullet moves down one place when the player bullet stood
+                            // before it, and once it is gone the search goes on from the next one.
                             if (PublicVars.IntersectPixels(lBullet[j].GetBounding(), lBullet[i].GetBounding()))
                             {
                                 lBullet.RemoveAt(j);
-                                if (j > 0) { j--; } else j = 0;
-
-                                for (int k = i; k > 0; k--)
-                                {
-                                    if (lBullet[k].sType == "Enemy")
-                                    {
-                                        lBullet.RemoveAt(k);
-                                        i = k--;
-                                        k = 0;
-                                    }
-                                }
+                                if (j < i) { i--; }
+                                lBullet.RemoveAt(i);
+                                i--;
+                                break;
                             }
                         }
                     }

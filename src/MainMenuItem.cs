@@ -14,14 +14,12 @@ namespace Sonic_Invaders
         public Color cColor = Color.White;
         public bool bSelected = false;
 
-        /// <summary>
-        /// bSelectedIn is accepted, but bSelected always starts false.
-        /// </summary>
         public MainMenuItem(Vector2 vPositionIn, string sTextIn, SpriteFont sfFontIn, bool bSelectedIn = false)
         {
             sfFont = sfFontIn;
             vPosition = vPositionIn;
             sText = sTextIn;
+            bSelected = bSelectedIn;
         }
 
         /// <summary>

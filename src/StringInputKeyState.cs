@@ -14,7 +14,7 @@ namespace Sonic_Invaders
     static class StringInputKeystate
     {
         /// <summary>
-        /// ksOldState is set once and never read, so a held key repeats every call.
+        /// The keys down at the last call: a key types once a press, not while it is held.
         /// </summary>
         static KeyboardState ksOldState = Keyboard.GetState();
 
@@ -25,6 +25,9 @@ namespace Sonic_Invaders
         public static string UpdateString(KeyboardState ksState, string sCurrentString)
         {
             string sReturn = sCurrentString;
+            KeyboardState ksPressed = new KeyboardState(Array.FindAll(ksState.GetPressedKeys(), kKey => ksOldState.IsKeyUp(kKey)));
+            ksOldState = ksState;
+            ksState = ksPressed;
             // TrimEnd removes every trailing "|", so a "|" typed into the text is lost too.
             sReturn = sReturn.TrimEnd(new char[] { '|' });
 

@@ -73,6 +73,7 @@ namespace Sonic_Invaders.Tests
 
             Assert.Equal(2, game.pPlayer.GetLives());
             Assert.False(game.pPlayer.bSheild);
+            Assert.Same(PublicVars.txEggman, game.pPlayer.txTexture);
             Assert.Equal(0, game.genBullet.GetBulletCount("Enemy"));
         }
 
