@@ -101,7 +101,7 @@ namespace Sonic_Invaders
             {
                 for (int j = 0; j < lBullet.Count; j++)
                 {
-                    if (lBullet[j].sType == "Player")
+                    if (lBullet[j].sType == "Player" && lEnemies[i].bAlive)
                     {
                         if (PublicVars.IntersectPixels(lBullet[j].GetBounding(), lEnemies[i].GetBounding()))
                         {
@@ -134,7 +134,7 @@ namespace Sonic_Invaders
             {
                 for (int j = 0; j < lBullet.Count; j++)
                 {
-                    if (lBullet[j].sType == "Player")
+                    if (lBullet[j].sType == "Player" && lTailsEnemies[i].bAlive)
                     {
                         if (PublicVars.IntersectPixels(lBullet[j].GetBounding(), lTailsEnemies[i].GetBounding()))
                         {

@@ -16,7 +16,9 @@ namespace Sonic_Invaders.Tests
             Assert.Equal(50, game.egEnemies.GetEnemyList().Count);
 
             Enemy emyTarget = game.egEnemies.GetEnemyList()[0];
-            game.genBullet.AddBullet("Player", emyTarget.vPosition + new Vector2(10, 10));
+            // Two shots of one volley that hit the same enemy count one kill.
+            game.genBullet.AddBullet("Player", emyTarget.vPosition + new Vector2(2, 10));
+            game.genBullet.AddBullet("Player", emyTarget.vPosition + new Vector2(17, 10));
             game.UpdateGame(ksNone);
 
             Assert.DoesNotContain(emyTarget, game.egEnemies.GetEnemyList());
@@ -42,6 +44,7 @@ namespace Sonic_Invaders.Tests
             tlsTarget.sPowerUpType = "Sheild";
             tlsTarget.vPosition = new Vector2(game.pPlayer.vPosition.X, 0);
             game.genBullet.AddBullet("Player", tlsTarget.vPosition + new Vector2(10, 10));
+            game.genBullet.AddBullet("Player", tlsTarget.vPosition + new Vector2(25, 10));
 
             for (int i = 0; i < 120 && PublicVars.lScore == 0; i++)
                 game.UpdateGame(ksNone);
