@@ -46,10 +46,10 @@ namespace Sonic_Invaders
                 // runs.
                 for (int i = 0; i < 30; i++)
                 {
-                    Vector2 vTest;
-                    vTest.X = rndRandom.Next(0, gwWindow.ClientBounds.Width);
-                    vTest.Y = rndRandom.Next(0, gwWindow.ClientBounds.Height);
-                    eExplosion.GenerateNewExplosion(vTest, "Bonus");
+                    Vector2 vPosition;
+                    vPosition.X = rndRandom.Next(0, gwWindow.ClientBounds.Width);
+                    vPosition.Y = rndRandom.Next(0, gwWindow.ClientBounds.Height);
+                    eExplosion.GenerateNewExplosion(vPosition, "Bonus");
                 }
             }
             else
@@ -88,7 +88,7 @@ namespace Sonic_Invaders
                     PublicVars.bBonusExplosion = false;
                     // Speeds go back to their starting values after the blast.
                     PublicVars.deTailsSpeed = 5;
-                    PublicVars.deEnemySpeed = (decimal)0.5;
+                    PublicVars.deEnemySpeed = 0.5M;
                 }
             }
         }
