@@ -86,7 +86,7 @@ namespace Sonic_Invaders
 
             if (PublicVars.deEnemySpeed > 0)
             {
-                if (vPosition.X + 26 >= gwWindow.ClientBounds.Width)
+                if (vPosition.X + vTileSize.X >= gwWindow.ClientBounds.Width)
                 { 
                     return true; 
                 }

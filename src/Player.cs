@@ -86,11 +86,10 @@ namespace Sonic_Invaders
         public void MoveRight(GameWindow game)
         {
             vPosition.X += iPlayerSpeed;
-            // 55 is the tile width. The right edge stays on screen, so a window 800 wide gives a
-            // maximum X of 745.
-            if (vPosition.X + 55 > game.ClientBounds.Width)
+            // The right edge stays on screen, so a window 800 wide gives a maximum X of 745.
+            if (vPosition.X + vTileSize.X > game.ClientBounds.Width)
             {
-                vPosition.X = game.ClientBounds.Width - 55;
+                vPosition.X = game.ClientBounds.Width - vTileSize.X;
             }
 
             bLeft = false;

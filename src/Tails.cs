@@ -67,14 +67,14 @@ namespace Sonic_Invaders
             if (iRand <= 85) { sPowerUpType = "TimeStop"; } else
             { sPowerUpType = "DoubleShot"; }
 
-            // Starts just off-screen on the side it travels from; 44 is one tile width.
+            // Starts just off-screen on the side it travels from.
             if (bLeft)
             {
                 vPosition.X = gwWindow.ClientBounds.Width;
             }
             else
             {
-                vPosition.X = -44;
+                vPosition.X = -vTileSize.X;
             }
         }
 
@@ -93,7 +93,7 @@ namespace Sonic_Invaders
                 }
 
                 // True once it is fully past either edge.
-                if (vPosition.X < -44 || vPosition.X > gwWindow.ClientBounds.Width)
+                if (vPosition.X < -vTileSize.X || vPosition.X > gwWindow.ClientBounds.Width)
                 {
                     return true;
                 }
