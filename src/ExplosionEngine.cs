@@ -78,9 +78,9 @@ namespace Sonic_Invaders
                 emyExpl.Draw(spriteBatch);
             }
 
-            foreach (BonusExplosion blnExpl in lBonusExplosion)
+            foreach (BonusExplosion bnsExpl in lBonusExplosion)
             {
-                blnExpl.Draw(spriteBatch);
+                bnsExpl.Draw(spriteBatch);
             }
 
             spriteBatch.End();

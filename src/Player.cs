@@ -83,13 +83,13 @@ namespace Sonic_Invaders
             bLeft = true;
         }
 
-        public void MoveRight(GameWindow game)
+        public void MoveRight(GameWindow gwWindow)
         {
             vPosition.X += iPlayerSpeed;
             // The right edge stays on screen, so a window 800 wide gives a maximum X of 745.
-            if (vPosition.X + vTileSize.X > game.ClientBounds.Width)
+            if (vPosition.X + vTileSize.X > gwWindow.ClientBounds.Width)
             {
-                vPosition.X = game.ClientBounds.Width - vTileSize.X;
+                vPosition.X = gwWindow.ClientBounds.Width - vTileSize.X;
             }
 
             bLeft = false;
