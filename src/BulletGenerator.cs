@@ -25,7 +25,6 @@ namespace Sonic_Invaders
         {
             try
             {
-                int? iReturn = null;
                 if (lBullet.Count == 1)
                 {
                     if (lBullet[0].sType == "Player")
@@ -34,7 +33,7 @@ namespace Sonic_Invaders
                     }
                 }
 
-                for(int i = lBullet.Count-1; i >= 0 && iReturn == null; i--)
+                for(int i = lBullet.Count-1; i >= 0; i--)
                 {
                     if (lBullet[i].sType == "Player")
                     {
